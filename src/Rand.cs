@@ -55,6 +55,7 @@ public class Rand : MonoBehaviour {
                 Destroy(idiot[i]);
                 idiot.RemoveAt(i);
                 pos.RemoveAt(i);
+                i--;
             }
         }
     }
