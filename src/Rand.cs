@@ -41,7 +41,7 @@ public class Rand : MonoBehaviour {
         if (idiot.Count == 0)
         {
             anim.SetBool("End", true);
-            Partcl();
+            Burst();
         }
     }
     void Idioats()
@@ -59,7 +59,7 @@ public class Rand : MonoBehaviour {
             }
         }
     }
-    private void Partcl()
+    private void Burst()
     {
         // Emission is turned on for the first cleared frame only and off on every later one,
         // giving one burst.
