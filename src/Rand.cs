@@ -37,14 +37,14 @@ public class Rand : MonoBehaviour {
 	}
     void Update()
     {
-        Idioats();
+        RemoveHomeTiles();
         if (idiot.Count == 0)
         {
             anim.SetBool("End", true);
             Burst();
         }
     }
-    void Idioats()
+    void RemoveHomeTiles()
     {
         // Tile i is home when it sits on slot i; both lists drop together to keep the pairing
         // aligned.
