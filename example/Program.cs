@@ -19,7 +19,7 @@ public static class Program
     public static void Scene()
     {
         GameObject.live.Clear();
-        controller.endr = 0;
+        controller.round = 0;
         started = new();
         Rounds = new GameObject[3];
         Rounds[0] = Level("Lvl1");

@@ -73,8 +73,8 @@ public class Rand : MonoBehaviour {
     }
     void EndRound()
     {
-        controller.endr++;
-        Instantiate(Rounds[controller.endr]);
+        controller.round++;
+        Instantiate(Rounds[controller.round]);
         Destroy(this.gameObject);
     }
 }

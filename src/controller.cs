@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class controller : MonoBehaviour {
-    public static int endr;
+    public static int round;
     bool click = false;
     GameObject FirstGo;
     Vector3 PosOne;

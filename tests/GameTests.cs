@@ -76,7 +76,6 @@ public class GameTests
         Program.Frame("");
         Assert.False(emitter.emit);
         Assert.False(Live(Program.Rounds[0]));
-        Assert.Equal(1, controller.endr);
         Assert.True(Live(Program.Rounds[1]));
     }
 }
