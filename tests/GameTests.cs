@@ -9,7 +9,6 @@ public class GameTests
     static Vector3 Home(int i) => new(i % 6, i / 6, 0);
     static void Mouse(string action, Vector3 p) => Program.Frame($"{action} {p.x * 100} {p.y * 100}");
 
-    // Opens Lvl1 and plays its first frame.
     static GameObject[] Round()
     {
         Program.Scene();
@@ -76,6 +75,7 @@ public class GameTests
         Program.Frame("");
         Assert.False(emitter.emit);
         Assert.False(Live(Program.Rounds[0]));
+        Assert.Equal(1, controller.round);
         Assert.True(Live(Program.Rounds[1]));
     }
 }
